@@ -1,0 +1,42 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using ZhihuPick.Models;
+using System.IO;
+
+namespace ZhihuPick.Controllers
+{
+    public delegate  void GetNewsEventHandler<WebNetEventArgs>(object sender,WebNetEventArgs e);
+    public static class WebNetController
+    { 
+
+        private readonly static string rssurl = "http://www.zhihu.com/rss";
+        private static System.Net.WebClient wb = new WebClient();
+        public static event GetNewsEventHandler<WebNetEventArgs> OnGetNews;
+
+        
+
+        public static void Start()
+        {
+            
+
+            wb.OpenReadAsync(new System.Uri(rssurl, System.UriKind.Absolute));
+
+            wb.OpenReadCompleted += new OpenReadCompletedEventHandler((s, e) =>
+                {
+                    using (StreamReader reader = new StreamReader(e.Result))
+                    {
+                        string result = reader.ReadToEnd();
+                        List<NewInformation> news = XmlController.Getnews(result);
+                        if (OnGetNews != null)
+                        {
+                            OnGetNews(null, new WebNetEventArgs(news));
+                        }
+
+                    }
+                });
+        }
+
+        
+    }
+}
