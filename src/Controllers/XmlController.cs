@@ -18,7 +18,7 @@ namespace ZhihuPick.Controllers
               List<NewInformation> news = new List<NewInformation>();
             
             
-            XmlReader reader = XmlReader.Create(new StringReader(xmlString));
+            XmlReader reader = XmlReader.Create(new StringReader(xmlString), new XmlReaderSettings { IgnoreWhitespace = true });
 
             while (reader.Read())
             {

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Xml.Linq;
 using Xunit;
 using ZhihuPick.Controllers;
 using ZhihuPick.Models;
@@ -33,6 +34,15 @@ namespace ZhihuPick.Tests
                 new[] { "First", "http://feed.example/1", "<p>一</p>", "Ann" },
                 new[] { "Last", "http://feed.example/4", "four", "Bo" },
             }, Values(news));
+        }
+
+        [Fact]
+        public void Getnews_GivesTheSameItemsForAnIndentedFeedAsForACompactOne()
+        {
+            string indented = XDocument.Parse(Feed).ToString();
+
+            Assert.Contains("\n    <item>", indented);
+            Assert.Equal(Values(XmlController.Getnews(Feed)), Values(XmlController.Getnews(indented)));
         }
     }
 }
