@@ -18,12 +18,16 @@ namespace ZhihuPick.Controllers
 
         public static void Start()
         {
-            
+            wb = new WebClient();
 
             wb.OpenReadAsync(new System.Uri(rssurl, System.UriKind.Absolute));
 
             wb.OpenReadCompleted += new OpenReadCompletedEventHandler((s, e) =>
                 {
+                    if (e.Error != null)
+                    {
+                        return;
+                    }
                     using (StreamReader reader = new StreamReader(e.Result))
                     {
                         string result = reader.ReadToEnd();

@@ -13,13 +13,19 @@ namespace ZhihuPick.Tests
 {
     public class WebNetControllerTests
     {
-        [Fact]
-        public void Start_HandsTheFeedsItemsToOnGetNews()
+        private static int FreePort()
         {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
+            return port;
+        }
+
+        [Fact]
+        public void Start_HandsTheFeedsItemsToOnGetNews()
+        {
+            int port = FreePort();
 
             ProcessStartInfo info = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true };
             info.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "ZhihuRss.dll"));
@@ -53,6 +59,17 @@ namespace ZhihuPick.Tests
                     stub.Kill();
                 }
             }
+        }
+
+        [Fact]
+        public void Start_ThrowsNothingWhenTheRequestFails()
+        {
+            int port = FreePort();
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + port + "/");
+
+            // xunit waits for the request's end, which WebClient posts to the test's context,
+            // and fails the test with what the completion handler throws.
+            WebNetController.Start();
         }
     }
 }
