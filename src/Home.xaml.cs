@@ -14,12 +14,14 @@ namespace ZhihuPick
         {
             InitializeComponent();
             WebNetController.Start();
-            WebNetController.OnGetNews += (s, e) =>
+            GetNewsEventHandler<WebNetEventArgs> getnews = null;
+            getnews = (s, e) =>
             {
-
+                WebNetController.OnGetNews -= getnews;
                 news.ItemsSource = e.News;
                 ProgressBar.Visibility = System.Windows.Visibility.Collapsed;
             };
+            WebNetController.OnGetNews += getnews;
 
             
 
