@@ -11,7 +11,7 @@ namespace ZhihuPick.Controllers
     { 
 
         private readonly static string rssurl = "http://www.zhihu.com/rss";
-        private static System.Net.WebClient wb = new WebClient();
+        private static System.Net.WebClient wb;
         public static event GetNewsEventHandler<WebNetEventArgs> OnGetNews;
 
         
