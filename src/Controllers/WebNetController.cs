@@ -6,7 +6,7 @@ using System.IO;
 
 namespace ZhihuPick.Controllers
 {
-    public delegate  void GetNewsEventHandler<WebNetEventArgs>(object sender,WebNetEventArgs e);
+    public delegate  void GetNewsEventHandler<TEventArgs>(object sender,TEventArgs e);
     public static class WebNetController
     { 
 
