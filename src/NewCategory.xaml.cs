@@ -35,7 +35,7 @@ namespace ZhihuPick
 
         private void About_Click(object sender, EventArgs e)
         {
-            MessageBox.Show(String.Format("作者：Sample Author\n联系邮箱：author@mail.example\n欢迎拍砖，提供好的建议。\n特别感谢：各位朋友!", ""));
+            MessageBox.Show("作者：Sample Author\n联系邮箱：author@mail.example\n欢迎拍砖，提供好的建议。\n特别感谢：各位朋友!");
         }
 
     }
